@@ -608,8 +608,8 @@ namespace CyvaFen
             if (dirName.Length ==0 || fileName.Length == 0 )
                 return;
 
-            if (dirName.Substring(dirName.Length - 1) != "\\")
-                dirName = dirName + "\\";
+            if (dirName.Substring(dirName.Length - 1) != Path.DirectorySeparatorChar.ToString())
+                dirName = dirName + Path.DirectorySeparatorChar;
 
             if (!fileName.StartsWith("CityReport_", StringComparison.Ordinal)) 
             {
