@@ -241,10 +241,7 @@ namespace CyvaFen.Tests
             Assert.Equal("1400", journal["100000102W100      "]);
             Assert.Equal("", journal["300000301G300      "]);
 
-            File.WriteAllLines("DATA01.IMP", new[] { "H1 header" });
-            File.WriteAllLines("CityReport_x.txt", new[] { Row() });
-            form.Drop(Path.Combine(dir, "CityReport_x.txt"));
-            form.Get<Button>("buttonGo").PerformClick();
+            Go(new[] { Row() }, "H1 header");
             Assert.Equal("Failed to load Previous Reads", form.Status);
             Assert.False(File.Exists("CO_x.csv"));
         }
