@@ -165,6 +165,7 @@ namespace CyvaFen
 
             // clear error list box
             listWarnings.Items.Clear();
+            btnCopyToClipBoard.Enabled = false;
 
             // process each line of the CSV file
             foreach (string[] csvrow in csvDataIn)
@@ -452,7 +453,7 @@ namespace CyvaFen
                     msrv = "01";
 
                 string mtr = csvrow[1].PadRight(10);
-                key = csvrow[0].Substring(0,7) + msrv + mtr;
+                key = csvrow[0].PadRight(7).Substring(0,7) + msrv + mtr;
 
                 if (!billingJournal.ContainsKey(key))
                 {

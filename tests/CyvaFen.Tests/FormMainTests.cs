@@ -155,20 +155,24 @@ namespace CyvaFen.Tests
             form.Get<Button>("btnCopyToClipBoard").PerformClick();
             Assert.Equal(2, warnings.Count);
             Assert.Equal(warnings[0] + "\r\n" + warnings[1] + "\r\n", Clipboard.GetText());
+
+            File.WriteAllLines(Path.Combine(dir, "CityReport_x.txt"), new[] { Row() });
+            form.Get<Button>("buttonGo").PerformClick();
+            Assert.False(form.Get<Button>("btnCopyToClipBoard").Enabled);
         }
 
         [Fact]
         public void RequiredFieldsAndCodeLists()
         {
             List<string> warnings = Go(new[] {
-                Row(1, "0", 2, "0", 3, "", 4, "0", 5, "", 6, "0", 7, "3", 9, "X", 11, "LBS", 13, "99", 14, "", 15, "", 16, "0", 28, ""),
+                Row(0, "", 1, "0", 2, "0", 3, "", 4, "0", 5, "", 6, "0", 7, "3", 9, "X", 11, "LBS", 13, "99", 14, "", 15, "", 16, "0", 28, ""),
                 Row(7, "6", 11, "CCF") }, Journal("1000001", "02", "W100", "1400"));
 
-            Assert.Equal(new[] { "Latitude value missing.", "Longitude value missing.", "Old Meter# missing.", "New Meter# missing.",
+            Assert.Equal(new[] { "Latitude value missing.", "Longitude value missing.", "Account is missing.", "Old Meter# missing.", "New Meter# missing.",
                 "New AMR# missing.", "Final Read is 0 or empty.", "Install Date is 0 or empty.", "New Scale is 0 or empty.",
                 "# of Dials must be 4,5,6,7,8.", "Meter Group must be W or G.", "Meter Make must be CCF or GAL",
                 "Meter Type must be 11,12,13,14,31,32,33", "New Serial # is 0 or empty.", "Swap Time 0 or empty.",
-                "Could not compare to prev read. Acct=1000001 Service=X MeterNo=0" }, For(1, warnings));
+                "Could not compare to prev read. Acct= Service=X MeterNo=0" }, For(1, warnings));
             Assert.Empty(For(2, warnings));
         }
 
@@ -217,9 +221,11 @@ namespace CyvaFen.Tests
                 Row(1, "W3", 2, "W3", 4, "15A0", 8, "15A0"),
                 Row(1, "W4", 2, "W4", 4, "1300", 8, "1300"),
                 Row(1, "W5", 2, "W5", 8, "1600"),
-                Row(0, "1000001-01", 1, "G6", 2, "G6", 9, "G", 10, "175", 13, "31") },
+                Row(0, "1000001-01", 1, "G6", 2, "G6", 9, "G", 10, "175", 13, "31"),
+                Row(0, "12345", 1, "W7", 2, "W7") },
                 Journal("1000001", "01", "W1", "1400"), Journal("1000001", "02", "W2", "1400"), Journal("1000001", "02", "W3", "14B0"),
-                Journal("1000001", "02", "W4", "1400"), Journal("1000001", "02", "W5", "1400"), Journal("1000001", "01", "G6", "1400"));
+                Journal("1000001", "02", "W4", "1400"), Journal("1000001", "02", "W5", "1400"), Journal("1000001", "01", "G6", "1400"),
+                Journal("12345", "02", "W7", "1400"));
 
             Assert.Equal(new[] { "Could not compare to prev read. Acct=1000001 Service=W MeterNo=W1" }, For(1, warnings));
             Assert.Equal(new[] { "Out Read #dials disagree  . Acct=1000001 Service=W MeterNo=W2 OutRead Length=5 PriorRead Length=4" }, For(2, warnings));
@@ -228,6 +234,7 @@ namespace CyvaFen.Tests
             Assert.Equal(new[] { "Out Read < Prior Read. Acct=1000001 Service=W MeterNo=W4 OutRead=1300 PriorRead=1400" }, For(4, warnings));
             Assert.Equal(new[] { "Out Read <> New Read. Acct=1000001 Service=W MeterNo=W5 OutRead=1500 NewRead=1600" }, For(5, warnings));
             Assert.Empty(For(6, warnings));
+            Assert.Empty(For(7, warnings));
         }
 
         [Fact]
