@@ -33,9 +33,9 @@ namespace CyvaFen
             this.buttonGo = new System.Windows.Forms.Button();
             this.textInputFile = new System.Windows.Forms.TextBox();
             this.labelInput = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelChangeOut = new System.Windows.Forms.Label();
             this.textChangeOutFile = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.labelUpdate = new System.Windows.Forms.Label();
             this.textUpdateFile = new System.Windows.Forms.TextBox();
             this.checkIncludeColHeadings = new System.Windows.Forms.CheckBox();
             this.listWarnings = new System.Windows.Forms.ListBox();
@@ -87,14 +87,14 @@ namespace CyvaFen
             this.labelInput.TabIndex = 3;
             this.labelInput.Text = "Input File:";
             // 
-            // label1
+            // labelChangeOut
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(22, 77);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(86, 13);
-            this.label1.TabIndex = 5;
-            this.label1.Text = "Change-Out File:";
+            this.labelChangeOut.AutoSize = true;
+            this.labelChangeOut.Location = new System.Drawing.Point(22, 77);
+            this.labelChangeOut.Name = "labelChangeOut";
+            this.labelChangeOut.Size = new System.Drawing.Size(86, 13);
+            this.labelChangeOut.TabIndex = 5;
+            this.labelChangeOut.Text = "Change-Out File:";
             // 
             // textChangeOutFile
             // 
@@ -106,14 +106,14 @@ namespace CyvaFen
             this.textChangeOutFile.TabIndex = 4;
             this.textChangeOutFile.TextChanged += new System.EventHandler(this.textChangeOutFile_TextChanged);
             // 
-            // label2
+            // labelUpdate
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(22, 123);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(64, 13);
-            this.label2.TabIndex = 7;
-            this.label2.Text = "Update File:";
+            this.labelUpdate.AutoSize = true;
+            this.labelUpdate.Location = new System.Drawing.Point(22, 123);
+            this.labelUpdate.Name = "labelUpdate";
+            this.labelUpdate.Size = new System.Drawing.Size(64, 13);
+            this.labelUpdate.TabIndex = 7;
+            this.labelUpdate.Text = "Update File:";
             // 
             // textUpdateFile
             // 
@@ -162,9 +162,9 @@ namespace CyvaFen
             this.Controls.Add(this.btnCopyToClipBoard);
             this.Controls.Add(this.listWarnings);
             this.Controls.Add(this.checkIncludeColHeadings);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.labelUpdate);
             this.Controls.Add(this.textUpdateFile);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.labelChangeOut);
             this.Controls.Add(this.textChangeOutFile);
             this.Controls.Add(this.labelInput);
             this.Controls.Add(this.textInputFile);
@@ -188,9 +188,9 @@ namespace CyvaFen
         private System.Windows.Forms.Button buttonGo;
         private System.Windows.Forms.TextBox textInputFile;
         private System.Windows.Forms.Label labelInput;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelChangeOut;
         private System.Windows.Forms.TextBox textChangeOutFile;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label labelUpdate;
         private System.Windows.Forms.TextBox textUpdateFile;
         private System.Windows.Forms.CheckBox checkIncludeColHeadings;
         private System.Windows.Forms.ListBox listWarnings;
